@@ -19,7 +19,7 @@ namespace ModularTestingPersons_abstract
 		{
 			// A valid employee; the parameterless constructor below gives empty strings and zero
 			// values, which break the invariant.
-			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
+			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
 			wrongEmployee = new CEmployee();
 		}
 
@@ -53,7 +53,7 @@ namespace ModularTestingPersons_abstract
 
 		[SetUp] public void Init()
 		{
-			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
+			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
 			wrongEmployee = new CEmployee();
 		}
 
@@ -94,7 +94,7 @@ namespace ModularTestingPersons_abstract
 
 		[SetUp] public void Init()
 		{
-			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
+			correctEmployee = new CEmployee("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
 			wrongEmployee = new CEmployee();
 		}
 
@@ -118,13 +118,13 @@ namespace ModularTestingPersons_abstract
 			Assertion.Assert("getFirstName():", wrongEmployee.FirstName == "");
 			Assertion.Assert("getName():", wrongEmployee.Name == "");
 			Assertion.Assert("getAddress():", wrongEmployee.Address == "");
-			Assertion.Assert("getSex():", wrongEmployee.Sex == TSex.male);
+			Assertion.Assert("getSex():", wrongEmployee.Sex == TSex.MALE);
 			// The default birthday is 1.1.1900; comparing with == checks the value, not identity.
 			Assertion.Assert("getBirthday():", wrongEmployee.Birthday == new CDate(1, 1, 1900));
 			Assertion.Assert("getFirstName():", correctEmployee.FirstName == "John Q.");
 			Assertion.Assert("getName():", correctEmployee.Name == "Public");
 			Assertion.Assert("getAddress():", correctEmployee.Address == "Publicity");
-			Assertion.Assert("getSex():", correctEmployee.Sex == TSex.male);
+			Assertion.Assert("getSex():", correctEmployee.Sex == TSex.MALE);
 			Assertion.Assert("getBirthday():", correctEmployee.Birthday == new CDate(5, 6, 1985));
 		}
 	}

@@ -19,7 +19,7 @@ namespace ModularTestingPersons_abstract
 		{
 			// Empty first name, name or address makes a person invalid, and so does the
 			// parameterless constructor's default.
-			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985));
+			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985));
 			wrongPerson = new CPerson();
 		}
 
@@ -28,12 +28,12 @@ namespace ModularTestingPersons_abstract
 			Assertion.Assert("getFirstName():", wrongPerson.FirstName == "");
 			Assertion.Assert("getName():", wrongPerson.Name == "");
 			Assertion.Assert("getAddress():", wrongPerson.Address == "");
-			Assertion.Assert("getSex():", wrongPerson.Sex == TSex.male);
+			Assertion.Assert("getSex():", wrongPerson.Sex == TSex.MALE);
 			Assertion.Assert("getBirthday():", wrongPerson.Birthday == new CDate(1, 1, 1900));
 			Assertion.Assert("getFirstName():", correctPerson.FirstName == "John Q.");
 			Assertion.Assert("getName():", correctPerson.Name == "Public");
 			Assertion.Assert("getAddress():", correctPerson.Address == "Publicity");
-			Assertion.Assert("getSex():", correctPerson.Sex == TSex.male);
+			Assertion.Assert("getSex():", correctPerson.Sex == TSex.MALE);
 			Assertion.Assert("getBirthday():", correctPerson.Birthday == new CDate(5, 6, 1985));
 		}
 
@@ -56,7 +56,7 @@ namespace ModularTestingPersons_abstract
 
 		[SetUp] public void Init()
 		{
-			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985));
+			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985));
 			wrongPerson = new CPerson();
 		}
 
@@ -102,7 +102,7 @@ namespace ModularTestingPersons_abstract
 
 		[SetUp] public void Init()
 		{
-			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.male, new CDate(5, 6, 1985));
+			correctPerson = new CPerson("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985));
 			wrongPerson = new CPerson();
 		}
 
