@@ -117,6 +117,8 @@ namespace ModularTestingPersons_abstract
 		{
 			Assertion.Assert("both objects should not be equal", !correctPerson.Equals(wrongPerson));
 			Assertion.Assert("both objects should be equal", correctPerson.Equals(correctPerson));
+			CEmployee employee = new CEmployee("John Q.", "Public", "Publicity", TSex.MALE, new CDate(5, 6, 1985), "X123", 5000.0f, 30);
+			Assertion.Assert("a person should not equal an employee", !correctPerson.Equals(employee) && !employee.Equals(correctPerson));
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace Date
 
 
 
-        public override Boolean Equals(object o) { return this.EqualValue((CAny)o); }
+        public override Boolean Equals(object o) { return this.EqualValue(o as CAny); }
 
         /// <summary>
         /// Sum of the parts, so 1.2.1900 and 2.1.1900 share a hash; that is allowed because equal

@@ -75,7 +75,7 @@ namespace Persons
 
         }
 
-        public override Boolean Equals(object o) { return this.EqualValue((CAny)o); }
+        public override Boolean Equals(object o) { return this.EqualValue(o as CAny); }
 
         /// <summary>
         /// Adds to the person hash, so an employee and a person with the same person data hash

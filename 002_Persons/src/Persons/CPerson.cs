@@ -77,14 +77,15 @@ namespace Persons
 
         public override Boolean EqualValue(CAny o)
         {
-            if (!(o is CPerson)) return false;
+            // An employee is a CPerson too, but it only equals another employee.
+            if (!(o is CPerson) || o.GetType() != GetType()) return false;
             CPerson person = o as CPerson;
             if (!ReferenceEquals(person, null) && this == person) return true;
             return false;
 
         }
 
-        public override Boolean Equals(object o) { return this.EqualValue((CAny)o); }
+        public override Boolean Equals(object o) { return this.EqualValue(o as CAny); }
 
         public override Int32 GetHashCode() { return FirstName.GetHashCode() + Name.GetHashCode() + Address.GetHashCode() + Sex.GetHashCode() + Birthday.GetHashCode(); }
 
