@@ -72,7 +72,7 @@ namespace Persons
         {
             // String.Empty is the only string rejected. A null name passes this check, but
             // GetHashCode would then throw.
-            return Birthday.ClassInvariant() && FirstName != String.Empty && Name != String.Empty && Address != String.Empty; ;
+            return Birthday.ClassInvariant() && FirstName != String.Empty && Name != String.Empty && Address != String.Empty;
         }
 
         public override Boolean EqualValue(CAny o)
