@@ -41,11 +41,11 @@ namespace ModularTestingPersons_abstract
 		{
 			// Getters return the stored fields even when the date breaks its invariant.
 			Assertion.Assert("getDay():", wrongDate.Day == WRONGDAY);
-			Assertion.Assert("getDay():", wrongDate.Month == 2);
-			Assertion.Assert("getDay():", wrongDate.Year == 2000);
-			Assertion.Assert("getDay():", correctDate.Day == 5);
-			Assertion.Assert("getDay():", correctDate.Month == 5);
-			Assertion.Assert("getDay():", correctDate.Year == 2000);
+			Assertion.Assert("getDay():", wrongDate.Month == WRONGMONTH);
+			Assertion.Assert("getDay():", wrongDate.Year == WRONGYEAR);
+			Assertion.Assert("getDay():", correctDate.Day == CORRECTDAY);
+			Assertion.Assert("getDay():", correctDate.Month == CORRECTMONTH);
+			Assertion.Assert("getDay():", correctDate.Year == CORRECTYEAR);
 		}
 
 		[Test] public void TestEqualValue()
