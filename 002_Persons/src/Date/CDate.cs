@@ -32,17 +32,17 @@ namespace Date
 
         public override Boolean Copy(CAny o)
         {
-            CDate m = o as CDate;
+            CDate d = o as CDate;
             // A null or non-CDate argument yields false instead of throwing.
-            if (ReferenceEquals(m, null)) return false;
+            if (ReferenceEquals(d, null)) return false;
             // Only a valid source is copied; an invalid one leaves this date unchanged and returns
             // false.
-            if (m.ClassInvariant())
+            if (d.ClassInvariant())
                 if (base.Copy(o))
                 {
-                    day_ = m.Day;
-                    month_ = m.Month;
-                    year_ = m.Year;
+                    day_ = d.Day;
+                    month_ = d.Month;
+                    year_ = d.Year;
                     return true;
                 }
                 else
